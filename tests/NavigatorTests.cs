@@ -46,11 +46,6 @@ namespace Navigation.Tests
             return Pnl_Menu.Controls.OfType<Panel>().Single(p => p.Dock == DockStyle.None);
         }
 
-        static bool Dialog_Open()
-        {
-            return Application.OpenForms.Cast<Form>().Any(f => f.Name == "Select_Dialog");
-        }
-
         // Answers the modal Select_Dialog, once it is open, by clicking the named button.
         static void Answer(string Button_Name)
         {
@@ -152,14 +147,14 @@ namespace Navigation.Tests
         [Fact]
         public void EXIT_click_event_runs_after_the_dialog()
         {
-            bool? dialog_open_during_event = null;
-            Assert.True(nav.Create_EXIT((s, e) => dialog_open_during_event = Dialog_Open()));
+            bool? closed_before_event = null;
+            Assert.True(nav.Create_EXIT((s, e) => closed_before_event = Frame.IsDisposed));
             Assert.False(nav.Create_EXIT());
 
-            Answer("btn_Cancel");
+            Answer("btn_OK");
             Btn("EXIT").PerformClick();
 
-            Assert.False(dialog_open_during_event);
+            Assert.True(closed_before_event);
         }
 
         [Fact]
