@@ -446,15 +446,15 @@ namespace Navigation
 
             Button Select = null;
 
-            foreach (MenuButton post in dct_Menu.Values)
+            foreach (MenuButton menu in dct_Menu.Values)
             {
-                if ((int)post.Level <= (int)this.Level)
+                if ((int)menu.Level <= (int)this.Level)
                 {
-                    if (post.Selected)
-                        Select = post.btn_Menu;
+                    if (menu.Selected)
+                        Select = menu.btn_Menu;
                     // EXIT is handled after the loop so it always sits at the far edge, whatever
                     // its insertion position.
-                    if (post.btn_Menu.Name == "EXIT") continue;
+                    if (menu.btn_Menu.Name == "EXIT") continue;
                     Panel Margin = new Panel();
                     Margin.BackColor = Pnl_Menu.BackColor;
                     switch (Menu_Sort_Set)
@@ -463,7 +463,7 @@ namespace Navigation
                         case Menu_Sort.TOP: Margin.Height = Menu_Margin; Margin.Dock = DockStyle.Top; break;
                     }
                     lst_Control.Add(Margin);
-                    lst_Control.Add(post.btn_Menu);
+                    lst_Control.Add(menu.btn_Menu);
                 }
             }
             // Docked to the opposite edge with a margin on both sides: Margin is outermost, then
