@@ -448,7 +448,7 @@ namespace Navigation
 
             foreach (MenuButton menu in dct_Menu.Values)
             {
-                if ((int)menu.Level <= (int)this.Level)
+                if (menu.Level <= this.Level)
                 {
                     if (menu.Selected)
                         Select = menu.btn_Menu;
