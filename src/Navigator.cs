@@ -342,22 +342,21 @@ namespace Navigation
             }
             else
             {
-                Button btn_Menu_ = btn_custom;
-                btn_Menu_.Name = Menu_Name;
-                btn_Menu_.Text = Menu_Name;
-                btn_Menu_.Height = Menu_Height;
-                btn_Menu_.Width = Menu_Width;
+                btn_custom.Name = Menu_Name;
+                btn_custom.Text = Menu_Name;
+                btn_custom.Height = Menu_Height;
+                btn_custom.Width = Menu_Width;
                 switch (Menu_Sort_Set)
                 {
-                    case Menu_Sort.LEFT: btn_Menu_.Margin = new Padding(10, 10, 0, 0); btn_Menu_.Dock = DockStyle.Left; break;
-                    case Menu_Sort.TOP: btn_Menu_.Margin = new Padding(0, 0, 10, 10); btn_Menu_.Dock = DockStyle.Top; break;
+                    case Menu_Sort.LEFT: btn_custom.Margin = new Padding(10, 10, 0, 0); btn_custom.Dock = DockStyle.Left; break;
+                    case Menu_Sort.TOP: btn_custom.Margin = new Padding(0, 0, 10, 10); btn_custom.Dock = DockStyle.Top; break;
                 }
-                btn_Menu_.FlatStyle = FlatStyle.Flat;
-                btn_Menu_.Click += this.btn_Menu_Click;
+                btn_custom.FlatStyle = FlatStyle.Flat;
+                btn_custom.Click += this.btn_Menu_Click;
                 form_Screen.Owner = Frame;
                 form_Screen.TopLevel = false;
-                if (dct_Menu.Count == 0) dct_Menu.Add(Menu_Name, new MenuButton(btn_Menu_, form_Screen, Level, State, true));
-                else dct_Menu.Add(Menu_Name, new MenuButton(btn_Menu_, form_Screen, Level, State, false));
+                if (dct_Menu.Count == 0) dct_Menu.Add(Menu_Name, new MenuButton(btn_custom, form_Screen, Level, State, true));
+                else dct_Menu.Add(Menu_Name, new MenuButton(btn_custom, form_Screen, Level, State, false));
                 Restore_Menu_Button();
                 return true;
             }
