@@ -27,13 +27,13 @@ namespace Navigation
         }
 
         /// <summary>
-        /// Runs after showing, once sizes are final. Y is a quarter of the frame height measured
-        /// from the screen top. The label is centred; for an 800-wide dialog and a 226-wide label,
+        /// Runs after showing, once sizes are final. Y is a quarter of the frame height below the
+        /// frame's top. The label is centred; for an 800-wide dialog and a 226-wide label,
         /// X = 400 - 113 = 287.
         /// </summary>
         private void Select_Dialog_Shown(object sender, EventArgs e)
         {
-            Location = new System.Drawing.Point(Frame.Location.X, Frame.Height / 4);
+            Location = new System.Drawing.Point(Frame.Location.X, Frame.Location.Y + Frame.Height / 4);
 
             lb_Contents.Location = new System.Drawing.Point(this.Width / 2 - lb_Contents.Width / 2, lb_Contents.Location.Y);
 
