@@ -162,6 +162,7 @@ namespace Navigation
                 Frame.Close();
             }
             else ((Button)sender).DialogResult = DialogResult.None;
+            Dlg.Dispose();
         }
         /// <summary>
         /// Only exact-type Buttons now in Pnl_Menu are recoloured. Entries hidden by user level get
