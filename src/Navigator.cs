@@ -62,6 +62,7 @@ namespace Navigation
         private Navigation_Location Navigation_Location_Set;
         private User_Level Level;
         private Dictionary<String, MenuButton> dct_Menu;
+        private List<Control> lst_Margin;
 
         public Navigator(Form Frame, Panel Pnl_Menu, Panel Pnl_Screen, Menu_Sort Menu_Sort_Set = Menu_Sort.LEFT, Navigation_Location Navigation_Location_Set = Navigation_Location.BOTTOM)
         {
@@ -78,6 +79,7 @@ namespace Navigation
             font_Align = ContentAlignment.MiddleCenter;
             Menu_Margin = 10;
             dct_Menu = new Dictionary<string, MenuButton>();
+            lst_Margin = new List<Control>();
 
             // Stays hidden until the first selection places it.
             pnl_Nav = new Panel();
@@ -439,6 +441,8 @@ namespace Navigation
         private void Restore_Menu_Button()
         {
             Pnl_Menu.Controls.Clear();
+            // The margin panels are made anew below, so the old ones are released.
+            foreach (Control item in lst_Margin) item.Dispose();
             // Added first so it is frontmost in z-order and draws over the buttons. It is not
             // docked, so docking layout ignores it.
             Pnl_Menu.Controls.Add(pnl_Nav);
@@ -489,6 +493,7 @@ namespace Navigation
             {
                 Pnl_Menu.Controls.Add(lst_Control[i - 1]);
             }
+            lst_Margin = lst_Control.FindAll(item => item is Panel);
             // Reselecting moves the marker and screen to the rebuilt layout.
             if (Select != null)
             {
